@@ -193,7 +193,7 @@ namespace TankGameSpace
 
             Vector2 titlePosition = new Vector2(spriteBatch.GraphicsDevice.Viewport.Width / 2, 80);
             Vector2 titleOrigin = font.MeasureString(title) / 2;
-            Color titleColor = new Color(0, 0, 0, TransitionAlpha);
+            Color titleColor = new Color(0, 0, 0, (int)TransitionAlpha);
             float titleScale = 2.0f;
 
             titlePosition.Y -= transitionOffset * 100;

@@ -256,7 +256,7 @@ namespace TankGameSpace
             {
                 // Every screen above the lobby screen exits, and the lobby screen itself stays.
                 // The message box then goes on top.
-                if (screens[i] is CreateOrFindSessionScreen)
+                if (screens[i] is LobbyScreen)
                 {
                     for (int j = i + 1; j < screens.Length; j++)
                         screens[j].ExitScreen();

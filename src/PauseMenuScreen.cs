@@ -8,9 +8,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Net;
 
-using TankGameSpace.Vehicles;
-using TankGameSpace.VehicleBuilder;
-using TankGameSpace.Weapons;
 
 namespace TankGameSpace {
       /// <summary>

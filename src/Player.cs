@@ -3,9 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
 
-using TankGameSpace.Vehicles;
-using TankGameSpace.VehicleBuilder;
-using TankGameSpace.Weapons;
 
 namespace TankGameSpace {
       /// <summary>

@@ -2,7 +2,6 @@ using System;
 
 #if OL_2
 #elif NETFX_CORE
-using Windows.Storage;
 #elif PORTABLE
 #else
 using Microsoft.Xna.Framework.Storage;
