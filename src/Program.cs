@@ -8,9 +8,19 @@ namespace TankGameSpace
         /// </summary>
         static void Main()
         {
-            using (HangmansRevenge game = new HangmansRevenge())
+            try
             {
-                game.Run();
+                using (HangmansRevenge game = new HangmansRevenge())
+                {
+                    game.Run();
+                }
+            }
+            catch (System.Exception e)
+            {
+                using (CrashDebugGame game = new CrashDebugGame(e))
+                {
+                    game.Run();
+                }
             }
         }
     }
