@@ -24,7 +24,9 @@ namespace TankGameSpace
         {
             if (!IsExiting && GamePad.GetState(ScreenManager.activeControllerIndex).IsConnected)
             {
-                // ScreenManager adds this screen only while the flag is clear.
+                // ScreenManager adds this screen while the controller is flagged lost and the
+                // screen is not up: both are cleared here.
+                ScreenManager.activeControllerDisconnect = false;
                 ScreenManager.disconnectScreenIsUp = false;
                 ExitScreen();
             }

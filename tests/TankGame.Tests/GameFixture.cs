@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -69,6 +70,30 @@ namespace TankGameSpace.Tests
             ScreenManager.RemoveAllScreens();
             foreach (GameScreen screen in screens)
                 ScreenManager.AddScreen(screen);
+        }
+
+        /// <summary>
+        /// One fresh press of the given pad one buttons, or of the given keys, handed to the top
+        /// active screen as ScreenManager hands on its InputState; then one frame.
+        /// </summary>
+        internal void Press(Buttons buttons, params Keys[] keys)
+        {
+            InputState input = new InputState();
+            input.CurrentGamePadStates[0] = new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons);
+            input.CurrentKeyboardStates[0] = new KeyboardState(keys);
+            GameScreen top = ScreenManager.GetScreens().LastOrDefault(screen =>
+                screen.ScreenState == ScreenState.TransitionOn || screen.ScreenState == ScreenState.Active);
+            top.HandleInput(input);
+            Frames(1);
+        }
+
+        /// <summary>
+        /// Moves the cursor of a menu to the given entry and selects it with A.
+        /// </summary>
+        internal void Select(MenuScreen menu, int entry)
+        {
+            menu.selectedEntry = entry;
+            Press(Buttons.A);
         }
 
         internal T Top<T>() where T : GameScreen
