@@ -125,5 +125,231 @@ namespace TankGameSpace.Tests
             Assert.False(enemy.alive);
             Assert.Equal(score + enemy.pointValue, player.score);
         }
+    
+        /// <summary>
+        /// Runs frames until the upgrade is picked up or ten seconds have passed.
+        /// </summary>
+        void PickUp(GameplayScreen gameplay, UpgradeObject[] kind, Vehicle vehicle)
+        {
+            gameplay.DeployUpgrade(kind, vehicle.position);
+            UpgradeObject upgrade = kind.First(u => u.alive);
+            for (int frame = 0; frame < 600 && upgrade.alive; frame++)
+                fixture.Frames(1);
+            Assert.False(upgrade.alive);
+        }
+
+        [Fact]
+        public void UpgradesArePickedUpAndYFiresANukeAndXCallsAnAirStrike()
+        {
+            GameplayScreen gameplay = StartLevel(1);
+            ScreenManager.seenNuke = ScreenManager.seenAirStrike = true;
+            Player player = GameplayScreen.Players[0];
+            Vehicle vehicle = player.Vehicles[player.currentVehicle];
+            fixture.Frames(10);
+
+            vehicle.health = 10;
+            PickUp(gameplay, gameplay.healthUpgrades, vehicle);
+            Assert.True(vehicle.health > 10);
+
+            vehicle.primaryWeapon.ammo = 1;
+            PickUp(gameplay, gameplay.ammoUpgrades, vehicle);
+            Assert.True(vehicle.primaryWeapon.ammo > 1);
+
+            player.nukeUpgrades = 0;
+            PickUp(gameplay, gameplay.nukeUpgrades, vehicle);
+            Assert.Equal(1, player.nukeUpgrades);
+
+            player.airStrikeUpgrades = 0;
+            PickUp(gameplay, gameplay.airStrikeUpgrades, vehicle);
+            Assert.Equal(1, player.airStrikeUpgrades);
+
+            GamePad.Simulated = Pad(Vector2.Zero, 0, Buttons.Y);
+            fixture.Frames(1);
+            Assert.True(player.nukeWeapon.projectiles[0].alive);
+            Assert.Equal(0, player.nukeUpgrades);
+
+            GamePad.Simulated = Pad(Vector2.Zero, 0, Buttons.X);
+            fixture.Frames(1);
+            Assert.Equal(0, player.airStrikeUpgrades);
+            fixture.Frames(60);
+            Assert.Contains(player.AirStrikeWeapons, w => w.projectiles.Any(p => p.alive));
+        }
+    
+        [Fact]
+        public void PauseResumesChangesVolumeShowsHowToPlayAndQuitsToTheMainMenu()
+        {
+            StartLevel(1);
+            fixture.Frames(10);
+
+            fixture.Press(0, Keys.Escape);
+            PauseMenuScreen pause = fixture.Top<PauseMenuScreen>();
+            Assert.NotNull(pause);
+            fixture.Frames(40);
+            fixture.Select(pause, 0);
+            fixture.Frames(40);
+            Assert.Null(fixture.Top<PauseMenuScreen>());
+
+            GamePad.Simulated = Pad(Vector2.Zero, 0, Buttons.Start);
+            fixture.Frames(1);
+            GamePad.Simulated = Pad(Vector2.Zero, 0);
+            pause = fixture.Top<PauseMenuScreen>();
+            Assert.NotNull(pause);
+            fixture.Frames(40);
+
+            pause.selectedEntry = 1;
+            fixture.ScreenManager.musicVolume = 5;
+            fixture.Press(Buttons.DPadRight);
+            Assert.Equal(6, fixture.ScreenManager.musicVolume);
+            pause.selectedEntry = 2;
+            fixture.ScreenManager.effectsVolume = 5;
+            fixture.Press(Buttons.DPadLeft);
+            Assert.Equal(4, fixture.ScreenManager.effectsVolume);
+
+            fixture.Select(pause, 3);
+            Assert.NotNull(fixture.Top<StoryLineScreen>());
+            for (int page = 0; page < 10 && fixture.Top<StoryLineScreen>() != null; page++)
+            {
+                fixture.Frames(10);
+                fixture.Press(Buttons.A);
+            }
+            Assert.Null(fixture.Top<StoryLineScreen>());
+
+            fixture.Select(pause, 4);
+            fixture.Frames(20);
+            fixture.Press(Buttons.A);
+            fixture.Frames(60);
+            Assert.IsType<MainMenuScreen>(fixture.ScreenManager.GetScreens().Single());
+        }
+
+        [Fact]
+        public void WhenTheVehicleDiesTheGameIsOverAndTheScoreGoesIntoTheHighScores()
+        {
+            StartLevel(1);
+            fixture.Frames(10);
+            Player player = GameplayScreen.Players[0];
+            player.score = 77777;
+            player.Vehicles[player.currentVehicle].health = 0;
+            fixture.Frames(3);
+
+            GameOverMenuScreen gameOver = fixture.Top<GameOverMenuScreen>();
+            Assert.NotNull(gameOver);
+            fixture.Frames(40);
+            fixture.Select(gameOver, 0);
+
+            int at = ScreenManager.highScoresSinglePlayer.IndexOf(77777);
+            Assert.True(at >= 0);
+            Assert.Equal("Easy", ScreenManager.highScoreDifficultySinglePlayer[at]);
+            fixture.Frames(40);
+            Assert.NotNull(fixture.Top<MainMenuScreen>());
+        }
+    
+        [Fact]
+        public void LevelEndShowsTheTallyAndUpgradeMenusThenTheNextLevel()
+        {
+            GameplayScreen gameplay = StartLevel(1);
+            ScreenManager.seenUpgradeMenu = true;
+            fixture.Frames(10);
+            gameplay.gamespan = TimeSpan.FromSeconds(200);
+            fixture.Frames(2);
+
+            Assert.NotNull(fixture.Top<EndOfGameScreen>());
+            fixture.Frames(40);
+            fixture.Press(Buttons.A);
+            Assert.NotNull(fixture.Top<UpgradeMenuScreen>());
+            fixture.Frames(40);
+
+            Player player = GameplayScreen.Players[0];
+            Vehicle tank = player.Vehicles[0];
+            player.achievementPoints = 1;
+            player.score = 1500;
+            int maxHealth = tank.maxHealth;
+            tank.health = tank.maxHealth - 20;
+            tank.primaryWeapon.ammo = 0;
+            fixture.Press(Buttons.DPadUp);
+            VehicleUpgradeMenuScreen vehicleMenu = fixture.Top<VehicleUpgradeMenuScreen>();
+            Assert.NotNull(vehicleMenu);
+            fixture.Frames(40);
+
+            vehicleMenu.selectedEntry = 0;
+            fixture.Press(Buttons.A);
+            Assert.Equal(maxHealth + 5, tank.maxHealth);
+            Assert.Equal(0, player.achievementPoints);
+            fixture.Press(Buttons.B);
+            Assert.Equal(maxHealth, tank.maxHealth);
+            Assert.Equal(1, player.achievementPoints);
+
+            vehicleMenu.selectedEntry = 4;
+            fixture.Press(Buttons.A);
+            Assert.Equal(500, player.score);
+            Assert.Equal(tank.maxHealth - 10, tank.health);
+
+            vehicleMenu.selectedEntry = 5;
+            fixture.Press(Buttons.A);
+            Assert.Equal(0, player.score);
+            Assert.Equal(10, tank.primaryWeapon.ammo);
+
+            fixture.Select(vehicleMenu, vehicleMenu.menuEntries.Count - 1);
+            fixture.Frames(20);
+            fixture.Press(Buttons.A);
+            fixture.Frames(20);
+            Assert.Null(fixture.Top<VehicleUpgradeMenuScreen>());
+
+            fixture.Press(Buttons.A);
+            fixture.Frames(20);
+            fixture.Press(Buttons.A);
+            Assert.NotNull(fixture.Top<StoryLineScreen>());
+            PlayStoryInto(2);
+        }
+
+        [Fact]
+        public void ABossLevelPlaysToItsBossAndEndsWhenTheBossDies()
+        {
+            GameplayScreen gameplay = StartLevel(2);
+            fixture.Frames(10);
+            gameplay.gamespan = TimeSpan.FromSeconds(gameplay.bossTime);
+            for (int frame = 0; frame < 60 * 60 && !gameplay.Boss.spawn; frame++)
+            {
+                fixture.Frames(1);
+                GameplayScreen.Players[0].Vehicles[GameplayScreen.Players[0].currentVehicle].health = 100;
+            }
+            Assert.True(gameplay.Boss.spawn);
+            fixture.Frames(60);
+
+            gameplay.Boss.health = 0;
+            gameplay.CheckEnemyHealth(GameplayScreen.Players[0], gameplay.Boss);
+            for (int frame = 0; frame < 5 * 60 && fixture.Top<EndOfGameScreen>() == null; frame++)
+                fixture.Frames(1);
+            Assert.NotNull(fixture.Top<EndOfGameScreen>());
+        }
+
+        [Fact]
+        public void AfterTheLastLevelTheCreditsShowAndReturnToTheMainMenu()
+        {
+            // Level 10's boss music is playing when its tally leads here.
+            AudioManager.PlayBossMusic("boss");
+            fixture.Start(false, new StoryLineScreen(null, "singleplayer", 11, true, false));
+            for (int page = 0; page < 20 && fixture.Top<CreditsScreen>() == null; page++)
+            {
+                fixture.Frames(60 * 3);
+                fixture.Press(Buttons.A);
+            }
+            Assert.NotNull(fixture.Top<CreditsScreen>());
+            fixture.Frames(20 * 60 + 10);
+            Assert.NotNull(fixture.Top<MainMenuScreen>());
+        }
+
+        [Fact]
+        public void HardPlaysOnceTheGameIsFull()
+        {
+            fixture.Start(false, new MainMenuScreen());
+            MainMenuScreen menu = fixture.Top<MainMenuScreen>();
+            fixture.Frames(40);
+            fixture.Select(menu, 0);
+            fixture.Select(menu, 8);
+            fixture.Frames(5);
+            Assert.Equal(2, ScreenManager.mode);
+            PlayStoryInto(1);
+            fixture.Frames(60);
+        }
     }
 }
