@@ -50,7 +50,7 @@ namespace TankGameSpace.Tests
         [Fact]
         public void EasyCampaignOpensTheFirstStoryAndThenLevelOne()
         {
-            fixture.Start(true, new MainMenuScreen());
+            fixture.Start(true, () => new MainMenuScreen());
             MainMenuScreen menu = fixture.Top<MainMenuScreen>();
             fixture.Frames(40);
             fixture.Select(menu, 0);
@@ -71,7 +71,7 @@ namespace TankGameSpace.Tests
         GameplayScreen StartLevel(int level)
         {
             ScreenManager.mode = 0;
-            fixture.Start(false, new StoryLineScreen(null, "singleplayer", level, true, false));
+            fixture.Start(false, () => new StoryLineScreen(null, "singleplayer", level, true, false));
             GameplayScreen gameplay = PlayStoryInto(level);
             GamePad.Simulated = Pad(Vector2.Zero, 0);
             return gameplay;
@@ -327,7 +327,7 @@ namespace TankGameSpace.Tests
         {
             // Level 10's boss music is playing when its tally leads here.
             AudioManager.PlayBossMusic("boss");
-            fixture.Start(false, new StoryLineScreen(null, "singleplayer", 11, true, false));
+            fixture.Start(false, () => new StoryLineScreen(null, "singleplayer", 11, true, false));
             for (int page = 0; page < 20 && fixture.Top<CreditsScreen>() == null; page++)
             {
                 fixture.Frames(60 * 3);
@@ -341,7 +341,7 @@ namespace TankGameSpace.Tests
         [Fact]
         public void HardPlaysOnceTheGameIsFull()
         {
-            fixture.Start(false, new MainMenuScreen());
+            fixture.Start(false, () => new MainMenuScreen());
             MainMenuScreen menu = fixture.Top<MainMenuScreen>();
             fixture.Frames(40);
             fixture.Select(menu, 0);

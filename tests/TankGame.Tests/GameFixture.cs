@@ -59,17 +59,17 @@ namespace TankGameSpace.Tests
         }
 
         /// <summary>
-        /// Clears the stack and starts from the given screens, with a signed-in profile, the
-        /// controller chosen and the purchase check as the test sets it.
+        /// Clears the stack and starts from the given screens, made once the purchase check is as
+        /// the test sets it, with a signed-in profile and the controller chosen.
         /// </summary>
-        internal void Start(bool trial, params GameScreen[] screens)
+        internal void Start(bool trial, params Func<GameScreen>[] screens)
         {
             Guide.IsTrialMode = trial;
             Guide.ShowSignIn(1, false);
             ScreenManager.activeControllerIndex = PlayerIndex.One;
             ScreenManager.RemoveAllScreens();
-            foreach (GameScreen screen in screens)
-                ScreenManager.AddScreen(screen);
+            foreach (Func<GameScreen> screen in screens)
+                ScreenManager.AddScreen(screen());
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace TankGameSpace.Tests
 
         MainMenuScreen StartOnMainMenu(bool trial)
         {
-            fixture.Start(trial, new MainMenuScreen());
+            fixture.Start(trial, () => new MainMenuScreen());
             fixture.Frames(40);
             return fixture.Top<MainMenuScreen>();
         }
@@ -34,7 +34,7 @@ namespace TankGameSpace.Tests
         [Fact]
         public void SplashLeadsToIntroWherePadASignsInAndOpensTheMainMenu()
         {
-            fixture.Start(true, new SplashScreen("Background Images\\Logo", true));
+            fixture.Start(true, () => new SplashScreen("Background Images\\Logo", true));
             Gamer.SignedInGamers.Clear();
             fixture.Frames(6 * 60 + 10);
             Assert.IsType<IntroScreen>(fixture.ScreenManager.GetScreens().Single());
