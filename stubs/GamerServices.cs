@@ -1,6 +1,6 @@
 // Stand-in for XNA 3.1's Microsoft.Xna.Framework.GamerServices (Xbox sign-in, Guide and purchase
 // services), which MonoGame does not have. Sign-in is local only: ShowSignIn signs a profile in
-// under the computer's user name, and nobody is ever signed in to Live. IsTrialMode is the purchase
+// under the computer's user name, F12 signs it out, and nobody is ever signed in to Live. IsTrialMode is the purchase
 // check: it answers trial (unpaid), and only a test's own call changes it.
 using System;
 using System.Collections.Generic;
@@ -116,6 +116,19 @@ namespace Microsoft.Xna.Framework.GamerServices
         public GamerServicesComponent(Game game)
             : base(game)
         {
+        }
+
+        /// <summary>
+        /// The Guide's sign-out: F12, or the Guide button of a real pad one, signs every local
+        /// profile out.
+        /// </summary>
+        public override void Update(GameTime gameTime)
+        {
+            if (Input.Keyboard.GetState().IsKeyDown(Input.Keys.F12) ||
+                Input.GamePad.GetState(PlayerIndex.One).IsButtonDown(Input.Buttons.BigButton))
+            {
+                Gamer.SignedInGamers.Clear();
+            }
         }
     }
 

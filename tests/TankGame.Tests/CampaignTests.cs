@@ -351,5 +351,18 @@ namespace TankGameSpace.Tests
             PlayStoryInto(1);
             fixture.Frames(60);
         }
+    
+        [Fact]
+        public void SigningOutDuringALevelReturnsToTheMainMenuWithThePopUp()
+        {
+            StartLevel(1);
+            fixture.Frames(10);
+            Microsoft.Xna.Framework.GamerServices.Gamer.SignedInGamers.Clear();
+            fixture.Frames(3);
+
+            Assert.Null(fixture.Top<GameplayScreen>());
+            Assert.NotNull(fixture.Top<MainMenuScreen>());
+            Assert.IsType<PopUpScreen>(fixture.ScreenManager.GetScreens().Last());
+        }
     }
 }
