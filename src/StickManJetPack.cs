@@ -17,7 +17,6 @@ namespace TankGameSpace
             position = startingPosition;
             primaryWeapon.startingPosition = new Vector2(position.X + 10, position.Y + 31);
             primaryWeapon.position = primaryWeapon.startingPosition;
-            description = "vehicle";
         }
 
         public StickManJetPack()
