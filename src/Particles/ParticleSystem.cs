@@ -1,16 +1,13 @@
 using System;
-using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace TankGameSpace.Particles
 {
     /// <summary>
-    /// The base of the particle effects: a pool of particles drawn with one texture. A derived
-    /// system sets the ranges in InitializeConstants; AddParticles starts an effect of a random
-    /// number of particles at a point, each with a speed, lifetime, scale and spin drawn from
-    /// those ranges.
+    /// The base of the particle effects. A derived system sets the ranges, blend mode and draw
+    /// order in InitializeConstants; each particle gets a speed, lifetime, scale and spin drawn
+    /// from those ranges.
     /// </summary>
     public abstract class ParticleSystem : DrawableGameComponent
     {
@@ -20,16 +17,11 @@ namespace TankGameSpace.Particles
 
         SpriteBatch spriteBatch;
         string textureFileName;
-        Texture2D texture;
-        Vector2 origin;
 
         /// <summary>
         /// Room for this many effects at their largest at once.
         /// </summary>
         int howManyEffects;
-
-        Particle[] particles;
-        Queue<Particle> freeParticles;
 
         protected int minNumParticles;
         protected int maxNumParticles;
@@ -62,14 +54,6 @@ namespace TankGameSpace.Particles
         {
             InitializeConstants();
 
-            particles = new Particle[howManyEffects * maxNumParticles];
-            freeParticles = new Queue<Particle>(particles.Length);
-            for (int i = 0; i < particles.Length; i++)
-            {
-                particles[i] = new Particle();
-                freeParticles.Enqueue(particles[i]);
-            }
-
             base.Initialize();
         }
 
@@ -78,14 +62,6 @@ namespace TankGameSpace.Particles
         /// </summary>
         protected abstract void InitializeConstants();
 
-        protected override void LoadContent()
-        {
-            texture = Game.Content.Load<Texture2D>(textureFileName);
-            origin = new Vector2(texture.Width / 2, texture.Height / 2);
-
-            base.LoadContent();
-        }
-
         #endregion
 
         #region Particles
@@ -93,19 +69,6 @@ namespace TankGameSpace.Particles
         public static float RandomBetween(float min, float max)
         {
             return min + (float)random.NextDouble() * (max - min);
-        }
-
-        /// <summary>
-        /// Starts an effect at where, as far as free particles last.
-        /// </summary>
-        public void AddParticles(Vector2 where)
-        {
-            int numParticles = random.Next(minNumParticles, maxNumParticles);
-
-            for (int i = 0; i < numParticles && freeParticles.Count > 0; i++)
-            {
-                InitializeParticle(freeParticles.Dequeue(), where);
-            }
         }
 
         /// <summary>
@@ -122,52 +85,6 @@ namespace TankGameSpace.Particles
             p.Initialize(where, velocity * direction, acceleration * direction,
                 RandomBetween(minLifetime, maxLifetime), RandomBetween(minScale, maxScale),
                 RandomBetween(minRotationSpeed, maxRotationSpeed));
-        }
-
-        #endregion
-
-        #region Update and Draw
-
-        public override void Update(GameTime gameTime)
-        {
-            float dt = (float)gameTime.ElapsedGameTime.TotalSeconds;
-
-            foreach (Particle p in particles)
-            {
-                if (p.Active)
-                {
-                    p.Update(dt);
-                    if (!p.Active)
-                        freeParticles.Enqueue(p);
-                }
-            }
-
-            base.Update(gameTime);
-        }
-
-        /// <summary>
-        /// Each particle fades in and out over its life and grows a little as it ages.
-        /// </summary>
-        public override void Draw(GameTime gameTime)
-        {
-            spriteBatch.Begin(spriteBlendMode);
-
-            foreach (Particle p in particles)
-            {
-                if (!p.Active)
-                    continue;
-
-                float normalizedLifetime = p.timeSinceStart / p.lifetime;
-                float alpha = 4 * normalizedLifetime * (1 - normalizedLifetime);
-                float scale = p.scale * (.75f + .25f * normalizedLifetime);
-
-                spriteBatch.Draw(texture, p.position, null, Color.White * alpha,
-                    p.rotation, origin, scale, SpriteEffects.None, 0.0f);
-            }
-
-            spriteBatch.End();
-
-            base.Draw(gameTime);
         }
 
         #endregion
