@@ -8,18 +8,19 @@ namespace TankGameSpace
         /// </summary>
         static void Main()
         {
-            try
+            using (HangmansRevenge game = new HangmansRevenge())
             {
-                using (HangmansRevenge game = new HangmansRevenge())
+                // Disposed only after the crash screen: a game run after another was disposed crashes.
+                try
                 {
                     game.Run();
                 }
-            }
-            catch (System.Exception e)
-            {
-                using (CrashDebugGame game = new CrashDebugGame(e))
+                catch (System.Exception e)
                 {
-                    game.Run();
+                    using (CrashDebugGame crashGame = new CrashDebugGame(e))
+                    {
+                        crashGame.Run();
+                    }
                 }
             }
         }
