@@ -81,13 +81,17 @@ namespace TankGameSpace.Tests
         /// A pad state as a real pad reports it: the trigger and stick direction held show as
         /// buttons too.
         /// </summary>
-        static GamePadState Pad(Vector2 leftStick, float rightTrigger, Buttons buttons = 0)
+        static GamePadState Pad(Vector2 leftStick, float rightTrigger, Buttons buttons = 0, Vector2 rightStick = default)
         {
             if (rightTrigger > 0)
                 buttons |= Buttons.RightTrigger;
             if (leftStick.X > 0)
                 buttons |= Buttons.LeftThumbstickRight;
-            return new GamePadState(leftStick, Vector2.Zero, 0, rightTrigger, buttons);
+            if (rightStick.X != 0)
+                buttons |= rightStick.X > 0 ? Buttons.RightThumbstickRight : Buttons.RightThumbstickLeft;
+            if (rightStick.Y > 0)
+                buttons |= Buttons.RightThumbstickUp;
+            return new GamePadState(leftStick, rightStick, 0, rightTrigger, buttons);
         }
 
         [Fact]
@@ -320,6 +324,54 @@ namespace TankGameSpace.Tests
             for (int frame = 0; frame < 5 * 60 && fixture.Top<EndOfGameScreen>() == null; frame++)
                 fixture.Frames(1);
             Assert.NotNull(fixture.Top<EndOfGameScreen>());
+        }
+
+        /// <summary>
+        /// On each boss level, once its boss has come, the player holds fire with the right stick
+        /// at the one of its eight directions, as the keys give them, nearest to the boss; the
+        /// boss loses health. Level 10 is played in the helicopter, which level 2's upgrade menu
+        /// unlocks: its boss comes with the ground sunk below the screen. The levels run without
+        /// drawing, and the vehicle is kept alive.
+        /// </summary>
+        [Fact]
+        public void EachBossIsHitByThePlayersAimedFire()
+        {
+            StartLevel(1);
+            foreach (int level in new[] { 2, 4, 6, 8, 10 })
+            {
+                GameplayScreen gameplay = StartLevel(level);
+                Player player = GameplayScreen.Players[0];
+                if (level == 10)
+                {
+                    player.activateVehicles[1] = player.Vehicles[1].alive = true;
+                    fixture.Frames(1);
+                    GamePad.Simulated = Pad(Vector2.Zero, 0, Buttons.DPadLeft);
+                    fixture.Frames(1);
+                    Assert.Equal(1, player.currentVehicle);
+                }
+                Vehicle vehicle = player.Vehicles[player.currentVehicle];
+                if (gameplay.transition)
+                    gameplay.gamespan = TimeSpan.FromSeconds(gameplay.transitionTime);
+                for (int frame = 0; frame < 120 * 60 && (gameplay.transition || !gameplay.Boss.spawn); frame++)
+                {
+                    if (!gameplay.transition && gameplay.gamespan.TotalSeconds < gameplay.bossTime)
+                        gameplay.gamespan = TimeSpan.FromSeconds(gameplay.bossTime);
+                    GamePad.Simulated = Pad(Vector2.Zero, 0);
+                    fixture.Frames(1, null, false);
+                    vehicle.health = vehicle.maxHealth;
+                }
+                Assert.True(gameplay.Boss.spawn);
+
+                for (int frame = 0; frame < 20 * 60 && gameplay.Boss.health == gameplay.Boss.maxHealth; frame++)
+                {
+                    Vector2 toBoss = new Vector2(gameplay.Boss.rect.Center.X, gameplay.Boss.rect.Center.Y) - vehicle.primaryWeapon.position;
+                    double angle = Math.Round(Math.Atan2(-toBoss.Y, toBoss.X) / MathHelper.PiOver4) * MathHelper.PiOver4;
+                    GamePad.Simulated = Pad(Vector2.Zero, 1, 0, new Vector2((float)Math.Round(Math.Cos(angle)), (float)Math.Round(Math.Sin(angle))));
+                    fixture.Frames(1, null, false);
+                    vehicle.health = vehicle.maxHealth;
+                }
+                Assert.True(gameplay.Boss.health < gameplay.Boss.maxHealth, "level " + level + "'s boss was not hit");
+            }
         }
 
         [Fact]

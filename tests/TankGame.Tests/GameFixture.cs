@@ -34,9 +34,10 @@ namespace TankGameSpace.Tests
         }
 
         /// <summary>
-        /// Runs the screens for the given number of frames of 1/60 second each.
+        /// Runs the screens for the given number of frames of 1/60 second each; without draw,
+        /// only their updates run.
         /// </summary>
-        public void Frames(int count, InputState input = null)
+        public void Frames(int count, InputState input = null, bool draw = true)
         {
             for (int i = 0; i < count; i++)
             {
@@ -54,7 +55,8 @@ namespace TankGameSpace.Tests
                             break;
                         }
                     }
-                ScreenManager.Draw(gameTime);
+                if (draw)
+                    ScreenManager.Draw(gameTime);
             }
         }
 
