@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 
@@ -72,13 +73,16 @@ namespace TankGameSpace
 		public static void SetMusicVolume(int audioDial)
 		{
 			// audioDial indexes volumeLevels directly, so it must be 0 to 10; 5 maps to 1.0, and
-			// 10 doubles the category volume. There is no guard for a missing manager or hardware
-			// here.
+			// 10 doubles the category volume.
+			if ((audioManager == null) || (audioManager.audioEngine == null))
+				return;
 			float volume = audioManager.volumeLevels[audioDial];
 			audioManager.musicCategory.SetVolume(volume);
 		}
 		public static void SetEffectsVolume(int audioDial)
 		{
+			if ((audioManager == null) || (audioManager.audioEngine == null))
+				return;
 			float volume = audioManager.volumeLevels[audioDial];
 			audioManager.effectsCategory.SetVolume(volume);
 		}
@@ -89,7 +93,9 @@ namespace TankGameSpace
 				return;
 			if ((audioManager.soundBank == null) || (audioManager.waveBank == null))
 				return;
-			audioManager.soundBank.PlayCue(cueName);
+			Cue cue = audioManager.soundBank.GetCue(cueName);
+			cue.Play();
+			audioManager.playedCues[cueName] = cue;
 		}
 		public static void PlayCueWithVolume(string cueName, int volumeDial)
 		{
@@ -124,6 +130,7 @@ namespace TankGameSpace
 			cue.SetVariable("Volume", (float)(realMax + (volumeDial - 5) * .25 * (volumeRange - volumeMax)));
 
 			cue.Play();
+			audioManager.playedCues[cueName] = cue;
 		}
 
 		public static void StopCue(string cueName)
@@ -133,9 +140,10 @@ namespace TankGameSpace
 			if ((audioManager.soundBank == null) || (audioManager.waveBank == null))
 				return;
 
-			// This fetches a new Cue instance by name and stops that, rather than one stored in a
-			// field.
-			audioManager.soundBank.GetCue(cueName).Stop(AudioStopOptions.AsAuthored);
+			// Stops the cue that PlayCue or PlayCueWithVolume last started under this name.
+			Cue cue;
+			if (audioManager.playedCues.TryGetValue(cueName, out cue))
+				cue.Stop(AudioStopOptions.AsAuthored);
 		}
 		public static void PauseMusic()
 		{
@@ -462,6 +470,8 @@ namespace TankGameSpace
 		//Store the basic soundbank cues
 
 		Cue musicCue, bossmusicCue, upgradeMusicCue, vehicleCue, deathCue, cutSceneCue, testFXCue, nukeCue, airStrikeCue;
+
+		Dictionary<string, Cue> playedCues = new Dictionary<string, Cue>();
 
 		AudioCategory musicCategory;
 		AudioCategory effectsCategory;

@@ -77,7 +77,7 @@ namespace TankGameSpace
                 // connected storage device is available.
                 if (gameLevel == 10)
                 {
-                    if (ScreenManager.StorageDevice == null)
+                    if (ScreenManager.StorageDevice == null || !ScreenManager.StorageDevice.IsConnected)
                     {
                         // The selector opens asynchronously and CallBack finishes the save and the
                         // move to the story screen. This screen stays up until then.

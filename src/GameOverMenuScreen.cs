@@ -70,6 +70,7 @@ namespace TankGameSpace
                 ScreenManager.RemoveScreen(this);
                 ScreenManager.AddScreen(new MainMenuScreen());
                 ScreenManager.AddScreen(new PopUpScreen("PopUps\\signOutPopUp"));
+                return;
             }
 
             if (input.MenuSelect)//For when the X button/Enter key has been pressed
@@ -96,10 +97,10 @@ namespace TankGameSpace
         /// </summary>
         void QuitGameMenuEntrySelected(object sender, EventArgs e)
         {      
-            // With no device chosen yet, the player is asked to pick one, and saving continues in
+            // With no connected device, the player is asked to pick one, and saving continues in
             // CallBack. The Guide check is needed because the selector cannot be opened while the
             // Guide is already showing.
-            if (ScreenManager.StorageDevice == null && !Guide.IsVisible)
+            if ((ScreenManager.StorageDevice == null || !ScreenManager.StorageDevice.IsConnected) && !Guide.IsVisible)
             {
                 Guide.BeginShowStorageDeviceSelector(CallBack, null);
             }
@@ -119,7 +120,9 @@ namespace TankGameSpace
                 }
 
                 AudioManager.GetMusicCue().Stop(AudioStopOptions.AsAuthored);
-                // The high-score popup is added after the main menu so it shows above it.
+                // The game-over and gameplay screens are removed; the high-score popup is added
+                // after the main menu so it shows above it.
+                ScreenManager.RemoveAllScreens();
                 ScreenManager.AddScreen(new MainMenuScreen());
                 ScreenManager.AddScreen(new PopUpScreen("PopUps\\highScoresPopUp"));
 
@@ -154,6 +157,7 @@ namespace TankGameSpace
                     }
 
                     AudioManager.GetMusicCue().Stop(AudioStopOptions.AsAuthored);
+                    ScreenManager.RemoveAllScreens();
                     ScreenManager.AddScreen(new MainMenuScreen());
                     ScreenManager.AddScreen(new PopUpScreen("PopUps\\highScoresPopUp"));
                 }

@@ -755,13 +755,13 @@ namespace TankGameSpace
                 stageSpawnTimes = new int[9][];
                 stageSpawnTimes[0] = SurvivalSpawnPlanes;
                 stageSpawnTimes[1] = SurvivalSpawnJeeps;
-                stageSpawnTimes[2] = SurvivalSpawnTanks;
-                stageSpawnTimes[3] = SurvivalSpawnCopters;
-                stageSpawnTimes[4] = SurvivalSpawnCopterGunners;
-                stageSpawnTimes[5] = SurvivalSpawnBombers;
-                stageSpawnTimes[6] = SurvivalSpawnCopterKillers;
-                stageSpawnTimes[7] = SurvivalSpawnMans;
-                stageSpawnTimes[8] = SurvivalSpawnParatroopers;
+                stageSpawnTimes[3] = SurvivalSpawnTanks;
+                stageSpawnTimes[2] = SurvivalSpawnCopters;
+                stageSpawnTimes[5] = SurvivalSpawnCopterGunners;
+                stageSpawnTimes[7] = SurvivalSpawnBombers;
+                stageSpawnTimes[4] = SurvivalSpawnCopterKillers;
+                stageSpawnTimes[8] = SurvivalSpawnMans;
+                stageSpawnTimes[6] = SurvivalSpawnParatroopers;
 
                 //Get All the enemies put into their arrays
                 //Planes

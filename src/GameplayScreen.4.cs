@@ -1074,7 +1074,8 @@ namespace TankGameSpace
 
 
                                     // Spawning one enemy restarts the group timer.
-                                    timespaners[i] -= timespaners[i];
+                                    if (enemy.alive)
+                                        timespaners[i] -= timespaners[i];
                                 }
                             }
                         }

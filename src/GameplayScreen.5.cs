@@ -333,7 +333,7 @@ namespace TankGameSpace
                 {
                     // Bubble hidden to blink
                 }
-                else if (player.airStrikeDoneSpan.TotalSeconds < 0.25 && player.airStrikeDoneSpan.TotalSeconds > gamespan.TotalSeconds)
+                else if (player.airStrikeDoneSpan.TotalSeconds < 0.25 && player.airStrikeDoneSpan.TotalSeconds > 0)
                 {
                     spriteBatch.Draw(player.bubble.sprite, player.bubble.position, null, new Color(
                     Color.White.R,

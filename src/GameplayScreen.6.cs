@@ -443,6 +443,7 @@ namespace TankGameSpace
                         totalUndestroyedEnemies++;
                         ResetObject(enemy);
                         enemy.health = enemy.defaultHealth;
+                        enemy.primaryWeapon.position = enemy.primaryWeapon.startingPosition;
                     }
 
                     if (enemy.position.Y + enemy.sprite.Height >= seaLevel)

@@ -431,23 +431,22 @@ namespace TankGameSpace
                             pro.position = this.Boss.position + this.Boss.Weapons[i].muzzlePosition;
                         }
                     }
-                    // This loop sits inside the loop over weapons, so weapon 0 shots move once per
-                    // pass of that loop. That is Length - 1 steps each frame.
-                    foreach (Projectile pro in this.Boss.Weapons[0].projectiles)
+                }
+                // Weapon 0 shots move once each frame.
+                foreach (Projectile pro in this.Boss.Weapons[0].projectiles)
+                {
+                    if (pro.alive)
                     {
-                        if (pro.alive)
-                        {
-                            // The 1.02 only scales this frame's step. Velocity itself is not
-                            // changed, so the vertical speed does not grow.
-                            pro.position+=new Vector2(pro.velocity.X, pro.velocity.Y*1.02f);                            
-                            pro.rect = new Rectangle((int)pro.position.X, (int)pro.position.Y, pro.sprite.Width, pro.sprite.Height);
-                        }
-                        else
-                        {
-                            pro.rotation = TurnToFace(this.Boss.position + this.Boss.Weapons[0].muzzlePosition, new Vector2(Players[0].position.X + Players[0].Vehicles[Players[0].currentVehicle].center.X, Players[0].position.Y), pro.rotation, pro.projectileTurnSpeed);
-                            pro.position = this.Boss.position + this.Boss.Weapons[0].muzzlePosition;
-                            pro.velocity = new Vector2((float)Math.Cos(pro.rotation), (float)Math.Sin(pro.rotation)) * pro.speed;
-                        }
+                        // The 1.02 only scales this frame's step. Velocity itself is not
+                        // changed, so the vertical speed does not grow.
+                        pro.position+=new Vector2(pro.velocity.X, pro.velocity.Y*1.02f);                            
+                        pro.rect = new Rectangle((int)pro.position.X, (int)pro.position.Y, pro.sprite.Width, pro.sprite.Height);
+                    }
+                    else
+                    {
+                        pro.rotation = TurnToFace(this.Boss.position + this.Boss.Weapons[0].muzzlePosition, new Vector2(Players[0].position.X + Players[0].Vehicles[Players[0].currentVehicle].center.X, Players[0].position.Y), pro.rotation, pro.projectileTurnSpeed);
+                        pro.position = this.Boss.position + this.Boss.Weapons[0].muzzlePosition;
+                        pro.velocity = new Vector2((float)Math.Cos(pro.rotation), (float)Math.Sin(pro.rotation)) * pro.speed;
                     }
                 }
             }
@@ -712,9 +711,10 @@ namespace TankGameSpace
                         AudioManager.PlayCue("explosion");
                         AudioManager.PlayCue("explosion");
                         player.untouchable = false;
-                        // Ramming costs 10% of maxHealth minus armor. With maxHealth 200 and armor
-                        // 5 that is 15. The result is then clamped to the range 0 to maxHealth.
-                        player.Vehicles[player.currentVehicle].health -= (int)((player.Vehicles[player.currentVehicle].maxHealth * 0.1) - (player.Vehicles[player.currentVehicle].armor));
+                        // Ramming costs 10% of maxHealth minus armor, never below 0. With maxHealth
+                        // 200 and armor 5 that is 15. The result is then clamped to the range 0 to
+                        // maxHealth.
+                        player.Vehicles[player.currentVehicle].health -= (int)Math.Max(0, (player.Vehicles[player.currentVehicle].maxHealth * 0.1) - (player.Vehicles[player.currentVehicle].armor));
                         player.Vehicles[player.currentVehicle].health = (int)MathHelper.Clamp((float)player.Vehicles[player.currentVehicle].health, 0, (float)player.Vehicles[player.currentVehicle].maxHealth);
                         Players[0].vibrationIntensity = 1;
                         Players[0].vibrationTimer = TimeSpan.FromSeconds(0.45);

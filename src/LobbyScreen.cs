@@ -179,7 +179,7 @@ namespace TankGameSpace
                 if (++count == 8)
                 {
                     position.X += 433;
-                    position.Y = 150;
+                    position.Y = 220;
 
                }
                 else

@@ -97,14 +97,14 @@ namespace TankGameSpace
             {
                 AudioManager.PlayMusic(bgMusic);
 
-                AudioManager.GetMusicCue().SetVariable("Volume", ScreenManager.musicVolume);
+                AudioManager.GetMusicCue().SetVariable("Volume", ScreenManager.volumeLevels[ScreenManager.musicVolume]);
             }
 
             if (AudioManager.GetMusicCue().IsPaused)
             {
                 AudioManager.PlayMusic(bgMusic);
 
-                AudioManager.GetMusicCue().SetVariable("Volume", ScreenManager.musicVolume);
+                AudioManager.GetMusicCue().SetVariable("Volume", ScreenManager.volumeLevels[ScreenManager.musicVolume]);
             }
             GamePad.SetVibration(ScreenManager.activeControllerIndex, 0f, 0f);
 

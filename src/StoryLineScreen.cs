@@ -457,7 +457,7 @@ namespace TankGameSpace
                         AudioManager.GetCutSceneCue().Stop(AudioStopOptions.AsAuthored);
                     }
 
-                    AudioManager.GetMusicCue().SetVariable("Volume", ScreenManager.musicVolume);
+                    AudioManager.GetMusicCue().SetVariable("Volume", ScreenManager.volumeLevels[ScreenManager.musicVolume]);
                     ScreenManager.RemoveScreen(this);
                     ScreenManager.AddScreen(new MainMenuScreen());
                 }

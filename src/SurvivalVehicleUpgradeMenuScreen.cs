@@ -517,6 +517,7 @@ namespace TankGameSpace
                 {
                     vehicle.primaryWeapon.projectileFireRate = 700;
                     vehicle.primaryWeapon.strength = 20;
+                    vehicle.primaryWeapon.numberToFire = 2;
                 }
                 else if (vehicle.UpgradeValues[(int)Upgrade.MainWeapon] == 3)
                 {
@@ -528,7 +529,7 @@ namespace TankGameSpace
                 {
                     vehicle.primaryWeapon.projectileFireRate = 600;
                     vehicle.primaryWeapon.strength = 30;
-                    vehicle.primaryWeapon.numberToFire = 2;
+                    vehicle.primaryWeapon.numberToFire = 3;
                 }
                 else if (vehicle.UpgradeValues[(int)Upgrade.MainWeapon] == 5)
                 {
@@ -678,8 +679,8 @@ namespace TankGameSpace
         public void setSecondaryWeaponUpgrade()
         {
 
-            // The stats are absolute per level. Levels 2 and 4 also swap the projectile sprite,
-            // while levels 3 and 5 change only strength and fire rate.
+            // The stats are absolute per level. Levels 2 and 3 swap the projectile sprite to the
+            // double shot, and levels 4 and 5 to the triple shot.
             if (vehicle.UpgradeValues[(int)Upgrade.SecondaryWeapon] == 1)
             {
                 vehicle.secondaryWeapon.projectileFireRate = 175;
@@ -704,6 +705,14 @@ namespace TankGameSpace
             {
                 vehicle.secondaryWeapon.strength = 6;
                 vehicle.secondaryWeapon.projectileFireRate = 175;
+
+                // Level 2's swap, for when both levels were bought in one visit.
+                foreach (Projectile p in vehicle.secondaryWeapon.projectiles)
+                {
+                    p.sprite = vehicle.secondaryDouble;
+                    p.textureData = new Color[p.sprite.Width * p.sprite.Height];
+                    p.sprite.GetData(p.textureData);
+                }
             }
             else if (vehicle.UpgradeValues[(int)Upgrade.SecondaryWeapon] == 4)
             {
@@ -724,6 +733,14 @@ namespace TankGameSpace
             {
                 vehicle.secondaryWeapon.strength = 9;
                 vehicle.secondaryWeapon.projectileFireRate = 175;
+
+                // Level 4's swap, for when both levels were bought in one visit.
+                foreach (Projectile p in vehicle.secondaryWeapon.projectiles)
+                {
+                    p.sprite = vehicle.secondaryTriple;
+                    p.textureData = new Color[p.sprite.Width * p.sprite.Height];
+                    p.sprite.GetData(p.textureData);
+                }
             }
         }
 

@@ -32,6 +32,7 @@ namespace TankGameSpace
                                                 "introstuff",
                                                 "introstuff",
                                                 "introstuff",
+                                                "introstuff",
                                                 "introstuff",};
 
 
@@ -78,8 +79,7 @@ namespace TankGameSpace
             pressStartTexture = content.Load<Texture2D>("continue");
 
             
-            // musicCues is indexed by gameLevel, so gameLevel must be 0 through 9. Level 10 or
-            // above throws IndexOutOfRangeException here. Index 0 holds an empty cue name.
+            // musicCues is indexed by gameLevel, 0 through 10. Index 0 holds an empty cue name.
             if (AudioManager.GetCue(musicCues[gameLevel]).IsPlaying)
             {
             }

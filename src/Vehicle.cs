@@ -110,10 +110,9 @@ namespace TankGameSpace
         public void setSpeedUpgrade(int newUpgrade)
         {
             speedUpgrade = newUpgrade;
-            // Replaces this vehicle's speed with the upgrade value itself rather than adding to
-            // it. Other vehicles keep their current speed, although they now report the new
-            // upgrade.
-            speed = speedUpgrade;
+            // Adds the upgrade to this vehicle's speed. Other vehicles keep their current speed,
+            // although they now report the new upgrade.
+            speed += speedUpgrade;
         }
 
         /// <summary>

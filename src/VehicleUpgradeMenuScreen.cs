@@ -426,6 +426,7 @@ namespace TankGameSpace
                             vehicle.UpgradeValues[0]++;
                             vehicle.maxHealth +=5;
                             vehicle.health +=5;
+                            previousHealth +=5;
                         }
 
 
@@ -442,6 +443,7 @@ namespace TankGameSpace
                         vehicle.UpgradeValues[0]--;
                         vehicle.maxHealth -=5;
                         vehicle.health -=5;
+                        previousHealth -=5;
                     }
                 }
             }
@@ -560,15 +562,15 @@ namespace TankGameSpace
                 if (input.MenuB)
                 {
                     // Only health bought here can be refunded. The floor is the entry health plus
-                    // 5 for each max health level, because those levels raised health as well.
-                    // Example: entry 40 at level 2 gives a floor of 50.
-                    if (vehicle.health > health + 5 * vehicle.UpgradeValues[0])
+                    // 5 for each max health level bought here, because those levels raised health
+                    // as well. Example: entry 40 and 2 levels bought gives a floor of 50.
+                    if (vehicle.health > health + 5 * (vehicle.UpgradeValues[0] - maxHealthUpgrade))
                     {
                         // Restores the value from before the last purchase, then guesses the one
                         // before it as 10 lower, never below the floor. A purchase capped by
                         // maxHealth therefore refunds the full 1000 for less than 10 health.
                         vehicle.health = previousHealth;
-                        previousHealth = (int)MathHelper.Clamp(vehicle.health - 10, health + 5 * vehicle.UpgradeValues[0], vehicle.maxHealth);
+                        previousHealth = (int)MathHelper.Clamp(vehicle.health - 10, health + 5 * (vehicle.UpgradeValues[0] - maxHealthUpgrade), vehicle.maxHealth);
                         gamePlay.getPlayer()[0].score += 1000;
                     }
                 }

@@ -56,8 +56,8 @@ namespace TankGameSpace
                 OnCancel();
             }
 
-            // A reads the current state, and the four checks are not exclusive. If several pads
-            // hold A in one frame, the last one checked sets activeControllerIndex.
+            // A reads the current state, and the four checks are exclusive. If several pads hold
+            // A in one frame, the first one checked sets activeControllerIndex.
             if (input.CurrentGamePadStates[(int)PlayerIndex.One].Buttons.A == ButtonState.Pressed)
             {
                 ScreenManager.AddScreen(new MainMenuScreen());
@@ -74,7 +74,7 @@ namespace TankGameSpace
                 // Disconnect checks begin only once a controller has been chosen.
                 ScreenManager.startCheckingForDisconnect = true;
             }
-            if (input.CurrentGamePadStates[(int)PlayerIndex.Two].Buttons.A == ButtonState.Pressed)
+            else if (input.CurrentGamePadStates[(int)PlayerIndex.Two].Buttons.A == ButtonState.Pressed)
             {
                 ScreenManager.AddScreen(new MainMenuScreen());
                 ScreenManager.activeControllerIndex = PlayerIndex.Two;
@@ -87,7 +87,7 @@ namespace TankGameSpace
                 ScreenManager.RemoveScreen(this);
                 ScreenManager.startCheckingForDisconnect = true;
             }
-            if (input.CurrentGamePadStates[(int)PlayerIndex.Three].Buttons.A == ButtonState.Pressed)
+            else if (input.CurrentGamePadStates[(int)PlayerIndex.Three].Buttons.A == ButtonState.Pressed)
             {
                 ScreenManager.AddScreen(new MainMenuScreen());
                 ScreenManager.activeControllerIndex = PlayerIndex.Three;
@@ -100,7 +100,7 @@ namespace TankGameSpace
                 ScreenManager.RemoveScreen(this);
                 ScreenManager.startCheckingForDisconnect = true;
             }
-            if (input.CurrentGamePadStates[(int)PlayerIndex.Four].Buttons.A == ButtonState.Pressed)
+            else if (input.CurrentGamePadStates[(int)PlayerIndex.Four].Buttons.A == ButtonState.Pressed)
             {
                 ScreenManager.AddScreen(new MainMenuScreen());
                 ScreenManager.activeControllerIndex = PlayerIndex.Four;

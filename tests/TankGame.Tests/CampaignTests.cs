@@ -61,6 +61,17 @@ namespace TankGameSpace.Tests
             Assert.NotNull(story);
             Assert.Equal(0, ScreenManager.mode);
 
+            // B on the first briefing goes back to the main menu, its music at the set volume.
+            fixture.Press(Buttons.B);
+            menu = fixture.Top<MainMenuScreen>();
+            Assert.NotNull(menu);
+            Assert.Equal(fixture.ScreenManager.volumeLevels[fixture.ScreenManager.musicVolume],
+                AudioManager.GetMusicCue().GetVariable("Volume"));
+            fixture.Frames(40);
+            fixture.Select(menu, 0);
+            fixture.Select(menu, 6);
+            fixture.Frames(5);
+
             PlayStoryInto(1);
             fixture.Frames(60);
         }
@@ -245,6 +256,8 @@ namespace TankGameSpace.Tests
             Assert.Equal("Easy", ScreenManager.highScoreDifficultySinglePlayer[at]);
             fixture.Frames(40);
             Assert.NotNull(fixture.Top<MainMenuScreen>());
+            Assert.Null(fixture.Top<GameplayScreen>());
+            Assert.Null(fixture.Top<GameOverMenuScreen>());
         }
     
         [Fact]
@@ -267,8 +280,10 @@ namespace TankGameSpace.Tests
             player.achievementPoints = 1;
             player.score = 1500;
             int maxHealth = tank.maxHealth;
-            tank.health = tank.maxHealth - 20;
+            int health = tank.health = tank.maxHealth - 20;
             tank.primaryWeapon.ammo = 0;
+            // Two max health levels bought at earlier levels.
+            tank.UpgradeValues[0] = 2;
             fixture.Press(Buttons.DPadUp);
             VehicleUpgradeMenuScreen vehicleMenu = fixture.Top<VehicleUpgradeMenuScreen>();
             Assert.NotNull(vehicleMenu);
@@ -287,9 +302,22 @@ namespace TankGameSpace.Tests
             Assert.Equal(500, player.score);
             Assert.Equal(tank.maxHealth - 10, tank.health);
 
+            // Health bought, then a max health level, then both refunded: the level's 5 health
+            // stays with the level.
+            vehicleMenu.selectedEntry = 0;
+            fixture.Press(Buttons.A);
+            vehicleMenu.selectedEntry = 4;
+            fixture.Press(Buttons.B);
+            Assert.Equal(1500, player.score);
+            Assert.Equal(health + 5, tank.health);
+            vehicleMenu.selectedEntry = 0;
+            fixture.Press(Buttons.B);
+            Assert.Equal(maxHealth, tank.maxHealth);
+            Assert.Equal(health, tank.health);
+
             vehicleMenu.selectedEntry = 5;
             fixture.Press(Buttons.A);
-            Assert.Equal(0, player.score);
+            Assert.Equal(1000, player.score);
             Assert.Equal(10, tank.primaryWeapon.ammo);
 
             fixture.Select(vehicleMenu, vehicleMenu.menuEntries.Count - 1);
@@ -371,7 +399,59 @@ namespace TankGameSpace.Tests
                     vehicle.health = vehicle.maxHealth;
                 }
                 Assert.True(gameplay.Boss.health < gameplay.Boss.maxHealth, "level " + level + "'s boss was not hit");
+
+                if (level == 6)
+                {
+                    // The laser's shots move one step each frame.
+                    Projectile laser = null;
+                    for (int frame = 0; frame < 10 * 60 && laser == null; frame++)
+                    {
+                        fixture.Frames(1, null, false);
+                        vehicle.health = vehicle.maxHealth;
+                        laser = gameplay.Boss.Weapons[0].projectiles.FirstOrDefault(p => p.alive);
+                    }
+                    Assert.NotNull(laser);
+                    Vector2 from = laser.position;
+                    fixture.Frames(1, null, false);
+                    Assert.Equal(from + new Vector2(laser.velocity.X, laser.velocity.Y * 1.02f), laser.position);
+                }
             }
+        }
+
+        /// <summary>
+        /// On level 9 the paratroopers drop, walk off the left edge and drop in again, each with
+        /// its gun on its body. The tank waits at the right edge, out of their way; the level runs
+        /// without drawing, and the vehicle is kept alive.
+        /// </summary>
+        [Fact]
+        public void ParatroopersThatWalkOffDropInAgainWithTheirGuns()
+        {
+            GameplayScreen gameplay = StartLevel(9);
+            Player player = GameplayScreen.Players[0];
+            Vehicle vehicle = player.Vehicles[player.currentVehicle];
+            GamePad.Simulated = Pad(new Vector2(1, 0), 0);
+            fixture.Frames(5 * 60, null, false);
+            GamePad.Simulated = Pad(Vector2.Zero, 0);
+            StickParatrooper[] paratroopers = gameplay.enemies.SelectMany(group => group).OfType<StickParatrooper>().ToArray();
+            bool[] wasAlive = new bool[paratroopers.Length], gone = new bool[paratroopers.Length];
+            bool again = false;
+            for (int frame = 0; frame < 110 * 60 && !again; frame++)
+            {
+                fixture.Frames(1, null, false);
+                vehicle.health = vehicle.maxHealth;
+                for (int i = 0; i < paratroopers.Length; i++)
+                {
+                    if (paratroopers[i].alive)
+                    {
+                        Assert.Equal(paratroopers[i].position + new Vector2(33, 61), paratroopers[i].primaryWeapon.position);
+                        again |= gone[i];
+                    }
+                    else
+                        gone[i] |= wasAlive[i];
+                    wasAlive[i] = paratroopers[i].alive;
+                }
+            }
+            Assert.True(again);
         }
 
         [Fact]

@@ -103,6 +103,44 @@ namespace TankGameSpace.Tests
             }
             Assert.Equal(stage + 1, ScreenManager.stage);
             Assert.True(gameplay.gamespan.TotalSeconds < 1);
+
+            // At the next menu, four main weapon levels and three machine gun levels are bought
+            // in one visit: three missiles, and the double shot.
+            for (int frame = 0; frame < 66 * 60 && fixture.Top<SurvivalVehicleUpgradeMenuScreen>() == null; frame++)
+            {
+                fixture.Frames(1, null, false);
+                vehicle.health = vehicle.maxHealth;
+            }
+            upgrades = fixture.Top<SurvivalVehicleUpgradeMenuScreen>();
+            Assert.NotNull(upgrades);
+            fixture.Frames(40);
+            player.achievementPoints = 7;
+            upgrades.selectedEntry = 2;
+            for (int press = 0; press < 4; press++)
+                fixture.Press(Buttons.A);
+            upgrades.selectedEntry = 3;
+            for (int press = 0; press < 3; press++)
+                fixture.Press(Buttons.A);
+            fixture.Select(upgrades, 4);
+            fixture.Frames(20);
+            fixture.Press(Buttons.A);
+            fixture.Frames(40);
+            Assert.Equal(3, vehicle.primaryWeapon.numberToFire);
+            Assert.All(vehicle.secondaryWeapon.projectiles, p => Assert.Same(vehicle.secondaryDouble, p.sprite));
+
+            // Stage 3 brings the tanks, and the copters are still held back.
+            for (int frame = 0; frame < 10 * 60 && ScreenManager.stage == stage + 1; frame++)
+                fixture.Frames(1, null, false);
+            Assert.Equal(stage + 2, ScreenManager.stage);
+            bool tanks = false;
+            for (int frame = 0; frame < 20 * 60 && !tanks; frame++)
+            {
+                fixture.Frames(1, null, false);
+                vehicle.health = vehicle.maxHealth;
+                tanks = gameplay.enemies.SelectMany(group => group).OfType<StickTank>().Any(e => e.alive);
+                Assert.DoesNotContain(gameplay.enemies.SelectMany(group => group).OfType<StickCopter>(), e => e.alive);
+            }
+            Assert.True(tanks);
         }
 
         [Fact]
