@@ -755,13 +755,13 @@ namespace TankGameSpace
                 stageSpawnTimes = new int[9][];
                 stageSpawnTimes[0] = SurvivalSpawnPlanes;
                 stageSpawnTimes[1] = SurvivalSpawnJeeps;
-                stageSpawnTimes[3] = SurvivalSpawnTanks;
                 stageSpawnTimes[2] = SurvivalSpawnCopters;
-                stageSpawnTimes[5] = SurvivalSpawnCopterGunners;
-                stageSpawnTimes[7] = SurvivalSpawnBombers;
+                stageSpawnTimes[3] = SurvivalSpawnTanks;
                 stageSpawnTimes[4] = SurvivalSpawnCopterKillers;
-                stageSpawnTimes[8] = SurvivalSpawnMans;
+                stageSpawnTimes[5] = SurvivalSpawnCopterGunners;
                 stageSpawnTimes[6] = SurvivalSpawnParatroopers;
+                stageSpawnTimes[7] = SurvivalSpawnBombers;
+                stageSpawnTimes[8] = SurvivalSpawnMans;
 
                 //Get All the enemies put into their arrays
                 //Planes

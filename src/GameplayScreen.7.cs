@@ -439,7 +439,7 @@ namespace TankGameSpace
                     {
                         // The 1.02 only scales this frame's step. Velocity itself is not
                         // changed, so the vertical speed does not grow.
-                        pro.position+=new Vector2(pro.velocity.X, pro.velocity.Y*1.02f);                            
+                        pro.position+=new Vector2(pro.velocity.X, pro.velocity.Y*1.02f);
                         pro.rect = new Rectangle((int)pro.position.X, (int)pro.position.Y, pro.sprite.Width, pro.sprite.Height);
                     }
                     else
